@@ -22,6 +22,9 @@ public class Level9 : MonoBehaviour
     float time;
     public GameObject trollyslider,cube1,cube2,cube3,cube4,cube5,cube6,cube7,cube8,cube9,cube10;
 
+    /// <summary>The level this script drives; Level1 and Level5 drive theirs.</summary>
+    protected virtual int level => 9;
+
     void Start()
     {
         chk1 = false;
@@ -62,14 +65,14 @@ public class Level9 : MonoBehaviour
     }
 
     /// <summary>
-    /// This only acts while the saved level number is 9. It counts time spent inside a "point"
+    /// This only acts while the saved level number is its level. It counts time spent inside a "point"
     /// trigger. After more than 3 seconds it switches to the fixed camera and the crane controls.
     /// The timer is never reset, so a later stay in any "point" switches at once.
     /// </summary>
     void OnTriggerStay(Collider col)
     {
         Debug.Log("2121212121214554545454545");
-        if(PlayerPrefs.GetInt("level_number")==9)
+        if(PlayerPrefs.GetInt("level_number")==level)
         {
             Debug.Log("fhajdfhakjhfkjewueeuuuuuuuuuuuuu");
         if (col.gameObject.tag == "point")
@@ -307,7 +310,7 @@ public class Level9 : MonoBehaviour
     /// </summary>
     void Stone_Activate()
     {
-        if (PlayerPrefs.GetInt("level_number") == 9)
+        if (PlayerPrefs.GetInt("level_number") == level)
         {
             if (chk1 && slider_value)
             {
