@@ -44,11 +44,8 @@ public class Level9 : MonoBehaviour
 
     void Update()
     {
-        // The slider value is added to rotation.x, which is a quaternion component and not an
-        // angle in degrees, so the slider value effectively sets the X tilt in degrees. The Y and
-        // Z passed to Euler are quaternion components too, so they stay near zero, not the current
-        // heading.
-        Dumper_Trolly.transform.localRotation = Quaternion.Euler(Dumper_Trolly.transform.rotation.x + dumper_slider.value, Dumper_Trolly.transform.rotation.y, Dumper_Trolly.transform.rotation.z);
+        // The slider value sets the X tilt in degrees; the trolley keeps its own Y and Z angles.
+        Dumper_Trolly.transform.localRotation = Quaternion.Euler(dumper_slider.value, Dumper_Trolly.transform.localEulerAngles.y, Dumper_Trolly.transform.localEulerAngles.z);
 
         // Once set, this latch stays true until Stone_Activate uses it up, so a tilt made before
         // reaching a stop still counts when the truck arrives there.

@@ -84,6 +84,7 @@ public class PlayScreen : MonoBehaviour
         playpanel.SetActive(false);
         levelpanel.SetActive(true);
         AdsScript.RemoveBottomRightBanner();
+        AdsScript.RemoveBottomRightNativeAd();
         AdsScript.RemoveTopRightBanner();
 
         AdsScript.ShowTopLeftBanner();

@@ -15,6 +15,7 @@ public static class AdsScript
     public static void ShowCenterNativeAd() => Advertisement.Show(nameof(ShowCenterNativeAd));
     public static void RemoveTopLeftNativeAd() => Advertisement.Show(nameof(RemoveTopLeftNativeAd));
     public static void RemoveBottomLeftNativeAd() => Advertisement.Show(nameof(RemoveBottomLeftNativeAd));
+    public static void RemoveBottomRightNativeAd() => Advertisement.Show(nameof(RemoveBottomRightNativeAd));
     public static void RemoveCenterNativeAd() => Advertisement.Show(nameof(RemoveCenterNativeAd));
     public static void ShowAdOnLevelCompleteOrPause() => Advertisement.Show(nameof(ShowAdOnLevelCompleteOrPause));
     public static void ShowAdOnLevelFail() => Advertisement.Show(nameof(ShowAdOnLevelFail));

@@ -84,6 +84,20 @@ namespace UnityEngine
             get => rotation;
             set => rotation = value;
         }
+
+        public Vector3 localEulerAngles => rotation.eulerAngles;
+    }
+
+    public struct Vector3
+    {
+        public float x, y, z;
+
+        public Vector3(float x, float y, float z)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+        }
     }
 
     public struct Quaternion
@@ -106,6 +120,19 @@ namespace UnityEngine
             double sz = Math.Sin(z * h), cz = Math.Cos(z * h);
             return new Quaternion((float)(sx * cy * cz + cx * sy * sz), (float)(cx * sy * cz - sx * cy * sz),
                 (float)(cx * cy * sz - sx * sy * cz), (float)(cx * cy * cz + sx * sy * sz));
+        }
+
+        /// <summary>The angles in degrees that Euler turns back into this unit rotation.</summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                double d = 180 / Math.PI;
+                double ax = Math.Asin(Math.Clamp(-2 * (y * z - w * x), -1, 1));
+                double ay = Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
+                double az = Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
+                return new Vector3((float)(ax * d), (float)(ay * d), (float)(az * d));
+            }
         }
     }
 
