@@ -17,7 +17,7 @@ public class Level9 : MonoBehaviour
     public GameObject cube,hand;
     public Slider dumper_slider;
     bool chk1, chk2, chk3, chk4, chk5, chk6, chk7, chk8, chk9, chk10;
-    bool slider_value;
+    bool slider_tilted;
     public GameObject camera,Rcc_camera, crane_slider1, crane_slider2, crane_slider3, crane_slider4,trolly_slider,playpanel;
     float time;
     public GameObject trollyslider,cube1,cube2,cube3,cube4,cube5,cube6,cube7,cube8,cube9,cube10;
@@ -37,7 +37,7 @@ public class Level9 : MonoBehaviour
         chk8 = false;
         chk9 = false;
         chk10 = false;
-        slider_value = false;
+        slider_tilted = false;
 
     }
 
@@ -51,7 +51,7 @@ public class Level9 : MonoBehaviour
         // reaching a stop still counts when the truck arrives there.
         if (dumper_slider.value <= -25f)
         {
-            slider_value = true;
+            slider_tilted = true;
         }
 
         // This runs every frame. A stone is tipped on the first frame where both a stop flag and
@@ -303,100 +303,100 @@ public class Level9 : MonoBehaviour
 
     /// <summary>
     /// The stop blocks are independent ifs, not else-ifs. Only one chk flag is true at a time, and
-    /// the first block that runs clears slider_value, so at most one stone fires per frame.
+    /// the first block that runs clears slider_tilted, so at most one stone fires per frame.
     /// </summary>
     void Stone_Activate()
     {
         if (PlayerPrefs.GetInt("level_number") == level)
         {
-            if (chk1 && slider_value)
+            if (chk1 && slider_tilted)
             {
                 ston1.SetActive(true);
                 // The truck is unfrozen only after tipping, which keeps the player stopped until
                 // the stone is dropped.
                 Player.GetComponent<Rigidbody>().isKinematic = false;
                 hand.SetActive(false);
-                slider_value = false;
+                slider_tilted = false;
                 // The slider is returned toward zero. Without this, a value still at -25 or lower
                 // would set the latch again on the next frame.
                 StartCoroutine(SliderDown());
             }
-            if (chk2 && slider_value)
+            if (chk2 && slider_tilted)
             {
                 ston2.SetActive(true);
                 Player.GetComponent<Rigidbody>().isKinematic = false;
                 hand.SetActive(false);
-                slider_value = false;
+                slider_tilted = false;
                 StartCoroutine(SliderDown());
             }
-            if (chk3 && slider_value)
+            if (chk3 && slider_tilted)
             {
                 ston3.SetActive(true);
                 Player.GetComponent<Rigidbody>().isKinematic = false;
                 hand.SetActive(false);
-                slider_value = false;
+                slider_tilted = false;
                 // The objects one to five are hidden only at every second stop (3, 5, 7, 9, 10),
                 // so each one covers a pair of stones.
                 one.SetActive(false);
                 StartCoroutine(SliderDown());
             }
-            if (chk4 && slider_value)
+            if (chk4 && slider_tilted)
             {
                 ston4.SetActive(true);
                 Player.GetComponent<Rigidbody>().isKinematic = false;
                 hand.SetActive(false);
-                slider_value = false;
+                slider_tilted = false;
                 StartCoroutine(SliderDown());
             }
-            if (chk5 && slider_value)
+            if (chk5 && slider_tilted)
             {
                 ston5.SetActive(true);
                 Player.GetComponent<Rigidbody>().isKinematic = false;
                 hand.SetActive(false);
-                slider_value = false;
+                slider_tilted = false;
                 two.SetActive(false);
                 StartCoroutine(SliderDown());
             }
-            if (chk6 && slider_value)
+            if (chk6 && slider_tilted)
             {
                 stone6.SetActive(true);
                 Player.GetComponent<Rigidbody>().isKinematic = false;
                 hand.SetActive(false);
-                slider_value = false;
+                slider_tilted = false;
                 StartCoroutine(SliderDown());
             }
-            if (chk7 && slider_value)
+            if (chk7 && slider_tilted)
             {
                 stone7.SetActive(true);
                 Player.GetComponent<Rigidbody>().isKinematic = false;
                 hand.SetActive(false);
-                slider_value = false;
+                slider_tilted = false;
                 three.SetActive(false);
                 StartCoroutine(SliderDown());
             }
-            if (chk8 && slider_value)
+            if (chk8 && slider_tilted)
             {
                 stone8.SetActive(true);
                 Player.GetComponent<Rigidbody>().isKinematic = false;
                 hand.SetActive(false);
-                slider_value = false;
+                slider_tilted = false;
                 StartCoroutine(SliderDown());
             }
-            if (chk9 && slider_value)
+            if (chk9 && slider_tilted)
             {
                 stone9.SetActive(true);
                 Player.GetComponent<Rigidbody>().isKinematic = false;
                 hand.SetActive(false);
-                slider_value = false;
+                slider_tilted = false;
                 four.SetActive(false);
                 StartCoroutine(SliderDown());
             }
-            if (chk10 && slider_value)
+            if (chk10 && slider_tilted)
             {
                 stone10.SetActive(true);
                 Player.GetComponent<Rigidbody>().isKinematic = false;
                 hand.SetActive(false);
-                slider_value = false;
+                slider_tilted = false;
                 five.SetActive(false);
                 StartCoroutine(SliderDown());
             }
