@@ -102,10 +102,10 @@ public class PlayScreen : MonoBehaviour
         AdsScript.RemoveBottomLeftNativeAd();
     }
 
-    public void levelselection(int a)
+    public void levelselection(int level)
     {
         // The chosen level is saved before the scene loads, and gameplay scripts read this value.
-        PlayerPrefs.SetInt("level_number", a);
+        PlayerPrefs.SetInt("level_number", level);
         Debug.Log("level active   " + PlayerPrefs.GetInt("level_number"));
         AdsScript.RemoveBottomLeftNativeAd();
         AdsScript.RemoveTopLeftNativeAd();
